@@ -1,0 +1,7 @@
+/// <summary>
+/// A single release hook, kept apart from IDisposable.
+/// </summary>
+internal interface IReleasable
+{
+	void Release();
+}
