@@ -21,6 +21,18 @@ internal static partial class ResourceHost
 		return new cb(engine);
 	}
 
+	/// <summary>
+	/// This thread's body stream, opened from the embedded resource named by GetLabel on first use.
+	/// </summary>
+	public static System.IO.Stream bma()
+	{
+		if (currentStream == null)
+		{
+			currentStream = typeof(ResourceHost).Assembly.GetManifestResourceStream(GetLabel());
+		}
+		return currentStream;
+	}
+
 	public static string GetLabel()
 	{
 		return fe.bgj(123604106);
