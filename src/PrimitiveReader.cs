@@ -28,7 +28,7 @@ internal sealed class PrimitiveReader : System.IDisposable
 
 	private System.IO.BinaryReader scratchReader;
 
-	private PrimitiveReader(w input, System.Text.Encoding encoding)
+	internal PrimitiveReader(w input, System.Text.Encoding encoding)
 	{
 		if (input == null)
 		{
