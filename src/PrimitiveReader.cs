@@ -1,10 +1,10 @@
 /// <summary>
-/// Reads typed values from a w source, with a fixed byte order for each type. Decoder state carries
+/// Reads typed values from a System.IO.Stream, with a fixed byte order for each type. Decoder state carries
 /// across calls, so text reads on one instance must not interleave with other users of the decoder.
 /// </summary>
 internal sealed class PrimitiveReader : System.IDisposable
 {
-	private w source;
+	private System.IO.Stream source;
 
 	private byte[] buffer;
 
@@ -28,7 +28,7 @@ internal sealed class PrimitiveReader : System.IDisposable
 
 	private System.IO.BinaryReader scratchReader;
 
-	internal PrimitiveReader(w input, System.Text.Encoding encoding)
+	internal PrimitiveReader(System.IO.Stream input, System.Text.Encoding encoding)
 	{
 		if (input == null)
 		{
@@ -38,8 +38,8 @@ internal sealed class PrimitiveReader : System.IDisposable
 		{
 			throw new System.ArgumentNullException();
 		}
-		// The source must report true from ko(), or construction fails with ArgumentException.
-		if (!input.ko())
+		// The source must report CanRead, or construction fails with ArgumentException.
+		if (!input.CanRead)
 		{
 			throw new System.ArgumentException();
 		}
@@ -58,11 +58,11 @@ internal sealed class PrimitiveReader : System.IDisposable
 		charBuffer = null;
 		charBytes = null;
 		twoBytesPerChar = encoding is System.Text.UnicodeEncoding;
-		// When the source is an ee, Int32 and char reads go straight through its own members.
-		fastSource = source is ee;
+		// When the source is an ExposedMemoryStream, Int32 and char reads go straight through its own members.
+		fastSource = source is ExposedMemoryStream;
 	}
 
-	public w GetSource()
+	public System.IO.Stream GetSource()
 	{
 		return source;
 	}
@@ -76,13 +76,13 @@ internal sealed class PrimitiveReader : System.IDisposable
 	{
 		if (disposing)
 		{
-			// The field is cleared before ku() runs, so later calls fail in EnsureOpen even if
-			// ku() throws.
-			w current = source;
+			// The field is cleared before Close() runs, so later calls fail in EnsureOpen even if
+			// Close() throws.
+			System.IO.Stream current = source;
 			source = null;
 			if (current != null)
 			{
-				current.ku();
+				current.Close();
 			}
 		}
 		source = null;
@@ -101,15 +101,15 @@ internal sealed class PrimitiveReader : System.IDisposable
 	public int PeekChar()
 	{
 		EnsureOpen();
-		// Returns -1 when kq() is false. Otherwise the position is saved and restored so the char
+		// Returns -1 when CanSeek is false. Otherwise the position is saved and restored so the char
 		// stays unread.
-		if (!source.kq())
+		if (!source.CanSeek)
 		{
 			return -1;
 		}
-		long position = source.ks();
+		long position = source.Position;
 		int value = ReadRawChar();
-		source.kt(position);
+		source.Position = position;
 		return value;
 	}
 
@@ -128,7 +128,7 @@ internal sealed class PrimitiveReader : System.IDisposable
 	public byte ReadByte()
 	{
 		EnsureOpen();
-		int value = source.la();
+		int value = source.ReadByte();
 		if (value == -1)
 		{
 			throw new System.Exception();
@@ -202,7 +202,7 @@ internal sealed class PrimitiveReader : System.IDisposable
 			// At most 128 bytes are read per pass, matching charBytes. The Decoder keeps a
 			// multi-byte char that is split across passes.
 			int count = ((remaining <= 128) ? remaining : 128);
-			int num = source.kz(charBytes, 0, count);
+			int num = source.Read(charBytes, 0, count);
 			if (num == 0)
 			{
 				throw new System.Exception();
@@ -274,22 +274,22 @@ internal sealed class PrimitiveReader : System.IDisposable
 			}
 			if (fastSource)
 			{
-				ee fast = (ee)source;
-				int start = fast.bce();
-				numBytes = fast.bcf(numBytes);
+				ExposedMemoryStream fast = (ExposedMemoryStream)source;
+				int start = (int)fast.Position;
+				numBytes = fast.Skip(numBytes);
 				if (numBytes == 0)
 				{
 					// On end of data this returns the chars decoded so far, which may be fewer
 					// than count.
 					return count - remaining;
 				}
-				// Decodes straight from ee's array at the start position, skipping the copy into
+				// Decodes straight from the stream's array at the start position, skipping the copy into
 				// charBytes.
-				charsRead = decoder.GetChars(fast.bcc(), start, numBytes, chars, index);
+				charsRead = decoder.GetChars(fast.GetBuffer(), start, numBytes, chars, index);
 			}
 			else
 			{
-				numBytes = source.kz(charBytes, 0, numBytes);
+				numBytes = source.Read(charBytes, 0, numBytes);
 				if (numBytes == 0)
 				{
 					return count - remaining;
@@ -307,9 +307,9 @@ internal sealed class PrimitiveReader : System.IDisposable
 		int charsRead = 0;
 		int numBytes = 0;
 		long position = 0L;
-		if (source.kq())
+		if (source.CanSeek)
 		{
-			position = source.ks();
+			position = source.Position;
 		}
 		if (charBytes == null)
 		{
@@ -324,7 +324,7 @@ internal sealed class PrimitiveReader : System.IDisposable
 		while (charsRead == 0)
 		{
 			numBytes = (twoBytesPerChar ? 2 : 1);
-			int value = source.la();
+			int value = source.ReadByte();
 			charBytes[0] = (byte)value;
 			if (value == -1)
 			{
@@ -332,7 +332,7 @@ internal sealed class PrimitiveReader : System.IDisposable
 			}
 			if (numBytes == 2)
 			{
-				value = source.la();
+				value = source.ReadByte();
 				charBytes[1] = (byte)value;
 				if (value == -1)
 				{
@@ -351,11 +351,11 @@ internal sealed class PrimitiveReader : System.IDisposable
 			}
 			catch
 			{
-				if (source.kq())
+				if (source.CanSeek)
 				{
 					// On a decode failure, a seekable source is moved by the negative distance
 					// back to the position saved on entry.
-					source.kx(position - source.ks(), 1);
+					source.Seek(position - source.Position, System.IO.SeekOrigin.Current);
 				}
 				throw;
 			}
@@ -401,7 +401,7 @@ internal sealed class PrimitiveReader : System.IDisposable
 			throw new System.ArgumentException();
 		}
 		EnsureOpen();
-		return source.kz(bytes, index, count);
+		return source.Read(bytes, index, count);
 	}
 
 	private void EnsureOpen()
@@ -425,7 +425,7 @@ internal sealed class PrimitiveReader : System.IDisposable
 		{
 			// Each read asks only for the bytes still missing. A short result array means the
 			// source ended early.
-			int num = source.kz(result, offset, count);
+			int num = source.Read(result, offset, count);
 			if (num == 0)
 			{
 				break;
@@ -451,10 +451,10 @@ internal sealed class PrimitiveReader : System.IDisposable
 		EnsureOpen();
 		int count = 0;
 		int num = 0;
-		// A single byte goes through la(), whose -1 marks end of data.
+		// A single byte goes through ReadByte(), whose -1 marks end of data.
 		if (numBytes == 1)
 		{
-			num = source.la();
+			num = source.ReadByte();
 			if (num == -1)
 			{
 				throw new System.Exception();
@@ -466,7 +466,7 @@ internal sealed class PrimitiveReader : System.IDisposable
 		{
 			// Loops until numBytes have arrived. A zero-length read means the source ended, and
 			// that throws.
-			num = source.kz(buffer, count, numBytes - count);
+			num = source.Read(buffer, count, numBytes - count);
 			if (num == 0)
 			{
 				throw new System.Exception();
@@ -500,7 +500,7 @@ internal sealed class PrimitiveReader : System.IDisposable
 	{
 		if (fastSource)
 		{
-			return ((ee)source).bck();
+			return ((ExposedMemoryStream)source).ReadInt32();
 		}
 		FillBuffer(4);
 		// Byte order is 3, 0, 1, 2, from high to low. Bytes 01 02 03 04 give 0x04010203.

@@ -2,7 +2,7 @@ public class PrimitiveReaderTests
 {
 	private static PrimitiveReader Reader(params byte[] bytes)
 	{
-		return new PrimitiveReader(new ee(bytes), System.Text.Encoding.UTF8);
+		return new PrimitiveReader(new ExposedMemoryStream(bytes), System.Text.Encoding.UTF8);
 	}
 
 	[Xunit.Fact]
@@ -64,7 +64,7 @@ public class PrimitiveReaderTests
 		Xunit.Assert.Equal(new char[2] { 'b', 'c' }, reader.ReadCharArray(5));
 		Xunit.Assert.Equal(-1, reader.ReadRawChar());
 		Xunit.Assert.Throws<System.Exception>(() => reader.ReadChar());
-		PrimitiveReader unicode = new PrimitiveReader(new ee(new byte[4] { 0x41, 0x00, 0x42, 0x00 }), System.Text.Encoding.Unicode);
+		PrimitiveReader unicode = new PrimitiveReader(new ExposedMemoryStream(new byte[4] { 0x41, 0x00, 0x42, 0x00 }), System.Text.Encoding.Unicode);
 		Xunit.Assert.Equal('A', unicode.ReadChar());
 		Xunit.Assert.Equal(new char[1] { 'B' }, unicode.ReadCharArray(1));
 	}
@@ -81,9 +81,9 @@ public class PrimitiveReaderTests
 		PrimitiveReader reader = Reader(0x01);
 		Xunit.Assert.Throws<System.ArgumentNullException>(() => reader.ReadChars(null, 0, 1));
 		Xunit.Assert.Throws<System.ArgumentOutOfRangeException>(() => reader.ReadChars(new char[1], 0, -1));
-		w source = reader.GetSource();
+		System.IO.Stream source = reader.GetSource();
 		reader.Close();
-		Xunit.Assert.False(source.ko());
+		Xunit.Assert.False(source.CanRead);
 		Xunit.Assert.Throws<System.Exception>(() => reader.ReadByte());
 		Xunit.Assert.Throws<System.ArgumentNullException>(() => new PrimitiveReader(null, System.Text.Encoding.UTF8));
 		Xunit.Assert.Throws<System.ArgumentException>(() => new PrimitiveReader(source, System.Text.Encoding.UTF8));
