@@ -4,10 +4,10 @@ internal static class ProxyInvoker
 	{
 		public static byte[] Pack(int[] values, int seed)
 		{
-			// Every member forwards to the session with a fixed string key and the current bma()
+			// Every member forwards to the session with a fixed string key and this thread's body
 			// stream. Arguments go in an object array in parameter order, and the result is cast
 			// back.
-			return (byte[])ResourceHost.OpenSession().anv(ResourceHost.bma(), "7JeT)5sRe(", new object[2] { values, seed });
+			return (byte[])ResourceHost.OpenSession().anv(ResourceHost.GetBodyStream(), "7JeT)5sRe(", new object[2] { values, seed });
 		}
 	}
 
@@ -18,7 +18,7 @@ internal static class ProxyInvoker
 		public void Notify()
 		{
 			// Passes this holder itself as the only argument.
-			ResourceHost.OpenSession().alt(ResourceHost.bma(), "72.+=5sRe(", new object[1] { this });
+			ResourceHost.OpenSession().alt(ResourceHost.GetBodyStream(), "72.+=5sRe(", new object[1] { this });
 		}
 	}
 
@@ -26,12 +26,12 @@ internal static class ProxyInvoker
 	{
 		public static byte[] EncodeBytes(byte[] data, int seed)
 		{
-			return (byte[])ResourceHost.OpenSession().anv(ResourceHost.bma(), "78cNC5sRe(", new object[2] { data, seed });
+			return (byte[])ResourceHost.OpenSession().anv(ResourceHost.GetBodyStream(), "78cNC5sRe(", new object[2] { data, seed });
 		}
 
 		public static string FormatText(string text, int seed)
 		{
-			return (string)ResourceHost.OpenSession().anv(ResourceHost.bma(), "70H=S5sRe(", new object[2] { text, seed });
+			return (string)ResourceHost.OpenSession().anv(ResourceHost.GetBodyStream(), "70H=S5sRe(", new object[2] { text, seed });
 		}
 	}
 
@@ -58,7 +58,7 @@ internal static class ProxyInvoker
 	{
 		cb session = null;
 		session = ResourceHost.OpenSession();
-		session.alt(ResourceHost.bma(), "7GVTG5sRe(", null);
+		session.alt(ResourceHost.GetBodyStream(), "7GVTG5sRe(", null);
 	}
 
 	/// <summary>
@@ -69,40 +69,40 @@ internal static class ProxyInvoker
 	{
 		cb session = null;
 		session = ResourceHost.OpenSession();
-		session.alt(ResourceHost.bma(), "7ItIf5sRe(", new object[1] { args });
+		session.alt(ResourceHost.GetBodyStream(), "7ItIf5sRe(", new object[1] { args });
 	}
 
 	public static byte[] TransformBytes(byte[] data)
 	{
-		return (byte[])ResourceHost.OpenSession().anv(ResourceHost.bma(), "7C*Cl5sRe(", new object[1] { data });
+		return (byte[])ResourceHost.OpenSession().anv(ResourceHost.GetBodyStream(), "7C*Cl5sRe(", new object[1] { data });
 	}
 
 	private static void InvokeFirst()
 	{
 		cb session = null;
 		session = ResourceHost.OpenSession();
-		session.alt(ResourceHost.bma(), "7=J]85sRe(", null);
+		session.alt(ResourceHost.GetBodyStream(), "7=J]85sRe(", null);
 	}
 
 	private static byte[] ToBytes(string text)
 	{
-		return (byte[])ResourceHost.OpenSession().anv(ResourceHost.bma(), "72ch/5sRe(", new object[1] { text });
+		return (byte[])ResourceHost.OpenSession().anv(ResourceHost.GetBodyStream(), "72ch/5sRe(", new object[1] { text });
 	}
 
 	private static void InvokeSecond()
 	{
 		cb session = null;
 		session = ResourceHost.OpenSession();
-		session.alt(ResourceHost.bma(), "7HA5R5sRe(", null);
+		session.alt(ResourceHost.GetBodyStream(), "7HA5R5sRe(", null);
 	}
 
 	private static int Measure(string text)
 	{
-		return (int)ResourceHost.OpenSession().anv(ResourceHost.bma(), "70OMt5sRe(", new object[1] { text });
+		return (int)ResourceHost.OpenSession().anv(ResourceHost.GetBodyStream(), "70OMt5sRe(", new object[1] { text });
 	}
 
 	private static int MeasureAlt(string text)
 	{
-		return (int)ResourceHost.OpenSession().anv(ResourceHost.bma(), "7DTg15sRe(", new object[1] { text });
+		return (int)ResourceHost.OpenSession().anv(ResourceHost.GetBodyStream(), "7DTg15sRe(", new object[1] { text });
 	}
 }

@@ -24,7 +24,7 @@ internal static partial class ResourceHost
 	/// <summary>
 	/// This thread's body stream, opened from the embedded resource named by GetLabel on first use.
 	/// </summary>
-	public static System.IO.Stream bma()
+	public static System.IO.Stream GetBodyStream()
 	{
 		if (currentStream == null)
 		{

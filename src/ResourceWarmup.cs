@@ -4,7 +4,7 @@ internal static class ResourceWarmup
 	{
 		// Opens a session and makes one call with no arguments.
 		cb session = ResourceHost.OpenSession();
-		System.IO.Stream stream = ResourceHost.bma();
+		System.IO.Stream stream = ResourceHost.GetBodyStream();
 		session.alt(stream, "7GLd15sRe(", null);
 	}
 }
