@@ -555,7 +555,7 @@ internal sealed class PrimitiveReader : System.IDisposable
 		return array;
 	}
 
-	public float ReadSingle2()
+	public float ReadSingle()
 	{
 		FillBuffer(4);
 		byte[] data = buffer;
@@ -572,7 +572,7 @@ internal sealed class PrimitiveReader : System.IDisposable
 		return binaryReader.ReadSingle();
 	}
 
-	public double ReadDouble2()
+	public double ReadDouble()
 	{
 		FillBuffer(8);
 		byte[] data = buffer;
