@@ -517,42 +517,35 @@ internal sealed class PrimitiveReader : System.IDisposable
 	public long ReadInt64()
 	{
 		FillBuffer(8);
-		byte[] data = buffer;
-		return (uint)(data[4] << 24 | data[2] << 8 | data[1] | data[3] << 16) | (long)(data[6] << 24 | data[0] << 8 | data[5] << 16 | data[7]) << 32;
+		return (uint)(buffer[4] << 24 | buffer[2] << 8 | buffer[1] | buffer[3] << 16) | (long)(buffer[6] << 24 | buffer[0] << 8 | buffer[5] << 16 | buffer[7]) << 32;
 	}
 
 	public ulong ReadUInt64()
 	{
 		FillBuffer(8);
-		byte[] data = buffer;
-		return (ulong)((uint)(data[3] | data[6] << 8 | data[1] << 24 | data[2] << 16) | (long)(data[4] << 16 | data[0] << 8 | data[5] | data[7] << 24) << 32);
+		return (ulong)((uint)(buffer[3] | buffer[6] << 8 | buffer[1] << 24 | buffer[2] << 16) | (long)(buffer[4] << 16 | buffer[0] << 8 | buffer[5] | buffer[7] << 24) << 32);
 	}
 
 	public short ReadInt16()
 	{
 		FillBuffer(2);
-		byte[] data = buffer;
 		// Big-endian: bytes 12 34 give 0x1234.
-		return (short)(data[1] | (data[0] << 8));
+		return (short)(buffer[1] | (buffer[0] << 8));
 	}
 
 	public ushort ReadUInt16()
 	{
 		FillBuffer(2);
-		byte[] data = buffer;
-		return (ushort)(data[1] | (data[0] << 8));
+		return (ushort)(buffer[1] | (buffer[0] << 8));
 	}
 
 	private byte[] GetScratchBuffer()
 	{
-		byte[] array = scratch;
-		if (array == null)
+		if (scratch == null)
 		{
-			byte[] created = new byte[16];
-			scratch = created;
-			array = created;
+			scratch = new byte[16];
 		}
-		return array;
+		return scratch;
 	}
 
 	public float ReadSingle()

@@ -56,9 +56,7 @@ internal static class ProxyInvoker
 	/// </summary>
 	static ProxyInvoker()
 	{
-		cb session = null;
-		session = ResourceHost.OpenSession();
-		session.alt(ResourceHost.GetBodyStream(), "7GVTG5sRe(", null);
+		ResourceHost.OpenSession().alt(ResourceHost.GetBodyStream(), "7GVTG5sRe(", null);
 	}
 
 	/// <summary>
@@ -67,9 +65,7 @@ internal static class ProxyInvoker
 	[System.STAThread]
 	internal static void Main(string[] args)
 	{
-		cb session = null;
-		session = ResourceHost.OpenSession();
-		session.alt(ResourceHost.GetBodyStream(), "7ItIf5sRe(", new object[1] { args });
+		ResourceHost.OpenSession().alt(ResourceHost.GetBodyStream(), "7ItIf5sRe(", new object[1] { args });
 	}
 
 	public static byte[] TransformBytes(byte[] data)
@@ -79,9 +75,7 @@ internal static class ProxyInvoker
 
 	private static void InvokeFirst()
 	{
-		cb session = null;
-		session = ResourceHost.OpenSession();
-		session.alt(ResourceHost.GetBodyStream(), "7=J]85sRe(", null);
+		ResourceHost.OpenSession().alt(ResourceHost.GetBodyStream(), "7=J]85sRe(", null);
 	}
 
 	private static byte[] ToBytes(string text)
@@ -91,9 +85,7 @@ internal static class ProxyInvoker
 
 	private static void InvokeSecond()
 	{
-		cb session = null;
-		session = ResourceHost.OpenSession();
-		session.alt(ResourceHost.GetBodyStream(), "7HA5R5sRe(", null);
+		ResourceHost.OpenSession().alt(ResourceHost.GetBodyStream(), "7HA5R5sRe(", null);
 	}
 
 	private static int Measure(string text)
