@@ -19,7 +19,7 @@ internal sealed class ExposedMemoryStream : System.IO.MemoryStream
 	}
 
 	/// <summary>
-	/// Reads four bytes in the order of PrimitiveReader.ReadInt32: bytes 01 02 03 04 give 0x04010203.
+	/// Reads four bytes in PrimitiveReader.ReadInt32's order: bytes 01 02 03 04 give 0x04010203.
 	/// </summary>
 	public int ReadInt32()
 	{

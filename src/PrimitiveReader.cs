@@ -1,5 +1,5 @@
 /// <summary>
-/// Reads typed values from a System.IO.Stream, with a fixed byte order for each type. Decoder state carries
+/// Reads typed values from a stream, with a fixed byte order for each type. Decoder state carries
 /// across calls, so text reads on one instance must not interleave with other users of the decoder.
 /// </summary>
 internal sealed class PrimitiveReader : System.IDisposable
@@ -58,7 +58,7 @@ internal sealed class PrimitiveReader : System.IDisposable
 		charBuffer = null;
 		charBytes = null;
 		twoBytesPerChar = encoding is System.Text.UnicodeEncoding;
-		// When the source is an ExposedMemoryStream, Int32 and char reads go straight through its own members.
+		// For an ExposedMemoryStream, Int32 and char reads go straight through its own members.
 		fastSource = source is ExposedMemoryStream;
 	}
 
@@ -101,7 +101,7 @@ internal sealed class PrimitiveReader : System.IDisposable
 	public int PeekChar()
 	{
 		EnsureOpen();
-		// Returns -1 when CanSeek is false. Otherwise the position is saved and restored so the char
+		// Returns -1 unless CanSeek. Otherwise the position is saved and restored so the char
 		// stays unread.
 		if (!source.CanSeek)
 		{
@@ -283,7 +283,7 @@ internal sealed class PrimitiveReader : System.IDisposable
 					// than count.
 					return count - remaining;
 				}
-				// Decodes straight from the stream's array at the start position, skipping the copy into
+				// Decodes straight from its array at the start position, skipping the copy into
 				// charBytes.
 				charsRead = decoder.GetChars(fast.GetBuffer(), start, numBytes, chars, index);
 			}
